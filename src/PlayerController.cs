@@ -145,9 +145,9 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void FixedUpdate (){
-		// NearByCheck runs only while this counter is zero, but it stops at 1 and never reaches 0,
-		// so the scan runs once and near keeps that first result.
-		if (lastNearByCheck > 1){
+		// NearByCheck runs only while this counter is zero; it counts down to 0 each step, so the
+		// scan repeats every few steps.
+		if (lastNearByCheck > 0){
 			lastNearByCheck -= 1;
 		}			
 	
@@ -516,7 +516,7 @@ public class PlayerController : MonoBehaviour {
 		if (absVelocity <= friction){
 			Vector3 newVel = SelfRigidbody.velocity;
 			newVel.x = 0;
-			
+			SelfRigidbody.velocity = newVel;
 			skidAudio.Stop();
 			needToPlaySkidAudio = false;
 			return;
