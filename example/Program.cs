@@ -1,5 +1,6 @@
 // The game's start: a console host doing the engine's part. It registers the scene builders, loads
 // scene 0 and runs frames on commands read one a line from standard input.
+using System.Globalization;
 using UnityEngine;
 
 public static class Host {
@@ -74,12 +75,14 @@ public static class Host {
 	// Clicks the centre of the button last drawn with that texture name or text, or the point,
 	// then runs a frame.
 	static void Click(string[] w){
-		if(w.Length > 2){
-			Engine.Click(Number(w[1]), Number(w[2]));
+		float x, y;
+		if(w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y)){
+			Engine.Click(x, y);
 		}else{
-			GUI.Control button = GUI.drawn.FindLast(c => c.kind == "Button" && c.text == w[1]);
+			string name = string.Join(" ", w, 1, w.Length - 1);
+			GUI.Control button = GUI.drawn.FindLast(c => c.kind == "Button" && c.text == name);
 			if(button == null){
-				Engine.Output("no button " + w[1]);
+				Engine.Output("no button " + name);
 				return;
 			}
 			Engine.Click(button.rect.center.x, button.rect.center.y);
@@ -88,7 +91,7 @@ public static class Host {
 	}
 
 	static float Number(string s){
-		return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
 	static KeyCode Key(string s){
