@@ -53,7 +53,7 @@ public static class Host {
 				}
 				break;
 			default:
-				Engine.Output("unknown command: " + line + " (wait S, look, click NAME, click X Y, press KEY, hold KEY S, hold mouse X Y S, quit)");
+				Engine.output("unknown command: " + line + " (wait S, look, click NAME, click X Y, press KEY, hold KEY S, hold mouse X Y S, quit)");
 				break;
 		}
 		return !Engine.quitting;
@@ -61,13 +61,13 @@ public static class Host {
 
 	// The loaded scene, every control drawn in the last frame and each tagged object.
 	static void Look(){
-		Engine.Output("scene " + Engine.loadedLevel);
+		Engine.output("scene " + Engine.loadedLevel);
 		foreach(GUI.Control c in GUI.drawn){
-			Engine.Output(c.kind + " " + c.rect + " " + c.text.Replace("\n", " / "));
+			Engine.output(c.kind + " " + c.rect + " " + c.text.Replace("\n", " / "));
 		}
 		foreach(GameObject g in Engine.objects){
 			if(g.activeSelf && g.tag != "Untagged"){
-				Engine.Output(g.tag + " " + g.name + " " + g.transform.position);
+				Engine.output(g.tag + " " + g.name + " " + g.transform.position);
 			}
 		}
 	}
@@ -82,7 +82,7 @@ public static class Host {
 			string name = string.Join(" ", w, 1, w.Length - 1);
 			GUI.Control button = GUI.drawn.FindLast(c => c.kind == "Button" && c.text == name);
 			if(button == null){
-				Engine.Output("no button " + name);
+				Engine.output("no button " + name);
 				return;
 			}
 			Engine.Click(button.rect.center.x, button.rect.center.y);

@@ -6,17 +6,17 @@ using UnityEngine;
 public static class Scenes {
 
 	public static void Register(){
-		Engine.Scenes[0] = Logo;
-		Engine.Scenes[1] = Title;
-		Engine.Scenes[2] = Credits;
-		Engine.Scenes[3] = Level<LevelOneScript>("level01");
-		Engine.Scenes[4] = Options;
-		Engine.Scenes[5] = LevelSelect;
-		Engine.Scenes[6] = () => New("loading").AddComponent<LoadingScript>();
-		Engine.Scenes[7] = Level<LevelTwoScript>("level02");
-		Engine.Scenes[8] = Level<LevelThreeScript>("level03");
-		Engine.Scenes[9] = Level<LevelFourScript>("level04");
-		Engine.Scenes[10] = Retry;
+		Engine.scenes[0] = Logo;
+		Engine.scenes[1] = Title;
+		Engine.scenes[2] = Credits;
+		Engine.scenes[3] = Level<LevelOneScript>("level01");
+		Engine.scenes[4] = Options;
+		Engine.scenes[5] = LevelSelect;
+		Engine.scenes[6] = () => New("loading").AddComponent<LoadingScript>();
+		Engine.scenes[7] = Level<LevelTwoScript>("level02");
+		Engine.scenes[8] = Level<LevelThreeScript>("level03");
+		Engine.scenes[9] = Level<LevelFourScript>("level04");
+		Engine.scenes[10] = Retry;
 	}
 
 	static void Logo(){

@@ -12,7 +12,7 @@ public class Play {
 	public readonly List<string> lines = new List<string>();
 
 	public Play(){
-		Engine.Output = line => {
+		Engine.output = line => {
 			Assert.False(line.StartsWith("error"), line);
 			lines.Add(line);
 		};

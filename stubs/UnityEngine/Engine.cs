@@ -8,9 +8,9 @@ namespace UnityEngine {
 
 	public static class Engine {
 		// Where sounds, ads, scene loads and script errors are written.
-		public static System.Action<string> Output = System.Console.WriteLine;
+		public static System.Action<string> output = System.Console.WriteLine;
 		// What builds scene N: its objects, components and field values.
-		public static readonly Dictionary<int, System.Action> Scenes = new Dictionary<int, System.Action>();
+		public static readonly Dictionary<int, System.Action> scenes = new Dictionary<int, System.Action>();
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static int loadedLevel = -1;
 		public static bool quitting;
@@ -49,9 +49,9 @@ namespace UnityEngine {
 			GUI.drawn.Clear();
 			levelStart = now;
 			loadedLevel = n;
-			Output("scene " + n);
+			output("scene " + n);
 			System.Action build;
-			if(Scenes.TryGetValue(n, out build)){
+			if(scenes.TryGetValue(n, out build)){
 				build();
 			}
 		}
@@ -182,7 +182,7 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message){
-			Engine.Output(message.ToString());
+			Engine.output(message.ToString());
 		}
 	}
 
