@@ -130,7 +130,6 @@ namespace UnityEngine {
 
 	public static class Application {
 		public static bool isEditor { get { return false; } }
-		public static int loadedLevel { get { return Engine.loadedLevel; } }
 
 		// Takes effect at the end of the frame.
 		public static void LoadLevel(int index){
@@ -144,7 +143,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return 0.02f; } }
-		public static float time { get { return (float)Engine.now; } }
 		public static float timeSinceLevelLoad { get { return (float)(Engine.now - Engine.levelStart); } }
 	}
 

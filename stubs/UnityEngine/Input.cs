@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public enum KeyCode { None, A, S, Escape, LeftArrow, RightArrow }
+	public enum KeyCode { A, S, Escape, LeftArrow, RightArrow }
 
 	public static class Input {
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();

@@ -113,10 +113,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent(type);
 		}
 
-		public T GetComponent<T>() where T : Component {
-			return gameObject.GetComponent<T>();
-		}
-
 		public T[] GetComponents<T>() where T : Component {
 			return gameObject.GetComponents<T>();
 		}
