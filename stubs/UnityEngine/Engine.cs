@@ -41,10 +41,7 @@ namespace UnityEngine {
 
 		// Destroys every object not kept, resets the level's time and builds scene n.
 		public static void LoadLevel(int n){
-			foreach(GameObject g in objects.Where(g => !g.kept).ToList()){
-				g.destroyed = true;
-				objects.Remove(g);
-			}
+			Remove(objects.Where(g => !g.kept).ToList());
 			pendingLevel = -1;
 			GUI.drawn.Clear();
 			levelStart = now;
@@ -100,13 +97,17 @@ namespace UnityEngine {
 			Send(live, "OnGUI");
 			GUI.click = null;
 			Input.down.Clear();
-			foreach(GameObject g in destroying){
-				g.destroyed = true;
-				objects.Remove(g);
-			}
+			Remove(destroying);
 			destroying.Clear();
 			if(pendingLevel >= 0){
 				LoadLevel(pendingLevel);
+			}
+		}
+
+		static void Remove(List<GameObject> gone){
+			foreach(GameObject g in gone){
+				g.destroyed = true;
+				objects.Remove(g);
 			}
 		}
 

@@ -58,7 +58,8 @@ namespace UnityEngine {
 				}
 			}
 			List<Collider> colliders = live.Select(g => g.GetComponent<Collider>()).Where(c => c != null).ToList();
-			touching.RemoveWhere(p => !colliders.Contains(p.Item1) || !colliders.Contains(p.Item2));
+			HashSet<Collider> present = new HashSet<Collider>(colliders);
+			touching.RemoveWhere(p => !present.Contains(p.Item1) || !present.Contains(p.Item2));
 			for(int i = 0; i < colliders.Count; i++){
 				for(int j = i + 1; j < colliders.Count; j++){
 					Collider a = colliders[i];
