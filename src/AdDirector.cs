@@ -6,6 +6,7 @@ using GoogleMobileAds.Api;
 public class AdDirector : MonoBehaviour {
 
 	public InterstitialAd interstitial;
+	public BannerView bannerView;
 
 	public string adUnit;
 	public string adBannerUnit;

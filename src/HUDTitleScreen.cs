@@ -45,7 +45,7 @@ public class HUDTitleScreen : MonoBehaviour {
 		}
 
 		// Grows the scale in 0.01 steps until the three buttons plus their padding fill 90% of the
-		// screen width. paddlingSize ends one step past the value that was measured.
+		// screen width. paddlingSize ends at the value that was measured.
 		while (flag) {
 			total = 0;
 			total += ((startgame.width*paddlingSize)+paddingScaleX);
@@ -55,6 +55,7 @@ public class HUDTitleScreen : MonoBehaviour {
 			paddlingSize += 0.01f;
 			if(total >= Screen.width * 0.9f){
 				flag = false;
+				paddlingSize -= 0.01f;
 			}
 		}
 		float left = (Screen.width/2)-(total/2);
@@ -66,9 +67,8 @@ public class HUDTitleScreen : MonoBehaviour {
 			audioDirector.ignitionAudio.Play();
 			Application.LoadLevel(5);
 		}
-		logoHeight += (startgame.width*paddlingSize)+paddingScaleX;
-		// logoHeight is reused here as a running x offset. This row starts at the button widths,
-		// not at the centred left edge.
+		logoHeight = left + (startgame.width*paddlingSize)+paddingScaleX;
+		// logoHeight is reused here as a running x offset from the centred left edge.
 		if(GUI.Button(new Rect(logoHeight, top , options.width*(paddlingSize+B3), options.height*(paddlingSize+B3)), options)){
 			B3 = 0.1f;
 			Invoke("DisableAllButtons",1);

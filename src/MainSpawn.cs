@@ -117,6 +117,7 @@ public class MainSpawn : MonoBehaviour {
 		if(playerScript.missile){
 			if(!playerScript.arrow){
 				SpawnArrow();
+				return;
 			}else{
 				SpawnStar();
 				return;
@@ -134,6 +135,7 @@ public class MainSpawn : MonoBehaviour {
 		if(playerScript.arrow){
 			if(!playerScript.missile){
 				SpawnMissile();
+				return;
 			}else{
 				SpawnStar();
 				return;

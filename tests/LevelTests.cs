@@ -48,6 +48,17 @@ public class LevelTests {
 		car.Rotate(0, 20, 0);
 		play.Do("wait 0.02");
 		Assert.Equal(Quaternion.identity, car.rotation);
+
+		// A car passing just above holds the realigning back, and once it is behind it goes on.
+		Play.Ahead("car0", 3).transform.position += new Vector3(0, 7.5f, 0);
+		int held = 0;
+		for(int i = 0; i < 15; i++){
+			car.rotation = Quaternion.Euler(0, 20, 0);
+			play.Do("wait 0.02");
+			held += car.rotation.Equals(Quaternion.identity) ? 0 : 1;
+		}
+		Assert.InRange(held, 1, 10);
+		Assert.Equal(Quaternion.identity, car.rotation);
 	}
 
 	[Fact]

@@ -31,6 +31,8 @@ public class MenuTests {
 		Assert.True(Vector3.Distance(start, camera.position) > 2);
 		Assert.True(Vector3.Dot(camera.rotation * Vector3.forward, toTarget) > 0.999f);
 		Assert.True(Play.Drawn("Lornebex - 2014 - All rights reserved."));
+		Rect[] row = new[] { "startgame", "options", "credits" }.Select(b => GUI.drawn.First(c => c.text == b).rect).ToArray();
+		Assert.True(row[1].x >= row[0].x + row[0].width && row[2].x >= row[1].x + row[1].width);
 		foreach(var (button, scene) in new[] { ("options", 4), ("credits", 2), ("startgame", 5) }){
 			play.Do("click " + button);
 			Assert.Equal(scene, play.Scene);
