@@ -9,7 +9,7 @@ public class AnimalScript : MonoBehaviour {
 
 	private void Awake() {
 		SelfTransform = transform;
-		AudioSource[] audios = (AudioSource[]) GetComponents<AudioSource>();
+		AudioSource[] audios = GetComponents<AudioSource>();
 		mooAudio = audios[0];
 	}
 	

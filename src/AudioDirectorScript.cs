@@ -15,7 +15,7 @@ public class AudioDirectorScript : MonoBehaviour {
 
 	private void Awake() {
 		DontDestroyOnLoad(this.gameObject);
-		AudioSource[] audios = (AudioSource[]) GetComponents<AudioSource>();
+		AudioSource[] audios = GetComponents<AudioSource>();
 		
 		// Component order matters: index 2 is the ignition sound, so level two music is at index
 		// 3.

@@ -6,7 +6,7 @@ public class AudioScript : MonoBehaviour {
 	private AudioSource explosionAudio;
 
 	private void Awake() {
-		AudioSource[] audios = (AudioSource[]) GetComponents<AudioSource>();
+		AudioSource[] audios = GetComponents<AudioSource>();
 
 		// Needs at least two AudioSources; the second is the explosion.
 		explosionAudio = audios[1];

@@ -42,7 +42,7 @@ public class CarScript : MonoBehaviour {
 		posY = 0;
 
 		// Expects three AudioSources in this order: horn, ground impact, explosion.
-		AudioSource[] audios = (AudioSource[]) GetComponents<AudioSource>();
+		AudioSource[] audios = GetComponents<AudioSource>();
 		buzzhorn = audios[0];
 		groundAudio = audios[1];
 		explosionAudio = audios[2];
@@ -171,7 +171,7 @@ public class CarScript : MonoBehaviour {
 		// below.
 		float volume = 1f - (distance * 0.005f);
 		explosionAudio.volume = volume;
-		GameObject temp=(GameObject)GameObject.FindGameObjectWithTag("AudioHandler");
+		GameObject temp=GameObject.FindGameObjectWithTag("AudioHandler");
 		AudioScript carAudio =(AudioScript)temp.GetComponent("AudioScript");
 		carAudio.PlayExplosion();
 		carAudio = null;

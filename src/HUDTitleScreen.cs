@@ -85,7 +85,7 @@ public class HUDTitleScreen : MonoBehaviour {
 		}
 
 		GUI.skin.box.fontSize = 16;
-		GUI.Box(new Rect((Screen.width/2)-(300/2), (int)(Screen.height-50), 300, 50), "Lornebex - 2014 - All rights reserved.");
+		GUI.Box(new Rect((Screen.width/2)-(300/2), Screen.height-50, 300, 50), "Lornebex - 2014 - All rights reserved.");
 	}
 
 	private void DisableAllButtons(){

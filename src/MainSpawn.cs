@@ -84,9 +84,9 @@ public class MainSpawn : MonoBehaviour {
 				var ridbody = obj.rigidbody;
 				ridbody.constraints = RigidbodyConstraints.None;
 				var v = obj.transform.position;
-				v.x = (float)RandPos().x;
-				v.y = (float)road.position.y;
-				v.z = (float)RandPos().z;
+				v.x = RandPos().x;
+				v.y = road.position.y;
+				v.z = RandPos().z;
 				// Every other car is lined up with the player's lane to force dodging.
 				if(!seek){
 					seek = true;
