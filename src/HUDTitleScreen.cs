@@ -10,11 +10,11 @@ public class HUDTitleScreen : MonoBehaviour {
 	private float total;
 	private AudioDirectorScript audioDirector;
 
-	private float paddlingSize = 0.01f;
-	private float B1 = 0;
-	private float B2 = 0;
-	private float B3 = 0;
-	private float B4 = 0;
+	private float buttonScale = 0.01f;
+	private float startgameGrow = 0;
+	private float tutorialGrow = 0;
+	private float optionsGrow = 0;
+	private float creditsGrow = 0;
 
 	void Awake(){
 		audioDirector = AudioDirectorScript.GetScript();
@@ -26,59 +26,59 @@ public class HUDTitleScreen : MonoBehaviour {
 	void OnGUI(){
 
 		float logoWidth = Screen.width*0.8f;
-		float logoHeight = (logoWidth/2);
-		float logoTop = (logoWidth * 0.17f);
+		float buttonLeft = (logoWidth/2);
+		float logoHeight = (logoWidth * 0.17f);
 		GUI.backgroundColor = Color.clear;
 		// The logo height is 0.17 of its width, so at 1000 pixels wide the logo is 800x136.
-		GUI.Box(new Rect((Screen.width/2)-(logoWidth/2), 0, logoWidth, logoTop), logo);
+		GUI.Box(new Rect((Screen.width/2)-(logoWidth/2), 0, logoWidth, logoHeight), logo);
 
-		logoHeight = 0;
+		buttonLeft = 0;
 
 		float top = (Screen.height * 0.8f);
 		float paddingScaleX = Screen.width * 0.01f;
-		bool flag = true;
+		bool measuring = true;
 
 		// The scale is worked out only once, on the first OnGUI call, and is kept in total for the
 		// rest of the screen's life.
 		if(total!=0){
-			flag = false;
+			measuring = false;
 		}
 
 		// Grows the scale in 0.01 steps until the three buttons plus their padding fill 90% of the
-		// screen width. paddlingSize ends at the value that was measured.
-		while (flag) {
+		// screen width. buttonScale ends at the value that was measured.
+		while (measuring) {
 			total = 0;
-			total += ((startgame.width*paddlingSize)+paddingScaleX);
-			total += ((options.width*paddlingSize)+paddingScaleX);
-			total += ((credits.width*paddlingSize)+paddingScaleX);
+			total += ((startgame.width*buttonScale)+paddingScaleX);
+			total += ((options.width*buttonScale)+paddingScaleX);
+			total += ((credits.width*buttonScale)+paddingScaleX);
 
-			paddlingSize += 0.01f;
+			buttonScale += 0.01f;
 			if(total >= Screen.width * 0.9f){
-				flag = false;
-				paddlingSize -= 0.01f;
+				measuring = false;
+				buttonScale -= 0.01f;
 			}
 		}
 		float left = (Screen.width/2)-(total/2);
 		top -= 60;
-		if(GUI.Button(new Rect(left, top, startgame.width*(paddlingSize+B1), startgame.height*(paddlingSize+B1)), startgame)){
-			// The B values enlarge the pressed button for one second as click feedback.
-			B1 = 0.1f;
+		if(GUI.Button(new Rect(left, top, startgame.width*(buttonScale+startgameGrow), startgame.height*(buttonScale+startgameGrow)), startgame)){
+			// The Grow values enlarge the pressed button for one second as click feedback.
+			startgameGrow = 0.1f;
 			Invoke("DisableAllButtons",1);
 			audioDirector.ignitionAudio.Play();
 			Application.LoadLevel(5);
 		}
-		logoHeight = left + (startgame.width*paddlingSize)+paddingScaleX;
-		// logoHeight is reused here as a running x offset from the centred left edge.
-		if(GUI.Button(new Rect(logoHeight, top , options.width*(paddlingSize+B3), options.height*(paddlingSize+B3)), options)){
-			B3 = 0.1f;
+		buttonLeft = left + (startgame.width*buttonScale)+paddingScaleX;
+		// buttonLeft runs on as the x offset from the centred left edge.
+		if(GUI.Button(new Rect(buttonLeft, top , options.width*(buttonScale+optionsGrow), options.height*(buttonScale+optionsGrow)), options)){
+			optionsGrow = 0.1f;
 			Invoke("DisableAllButtons",1);
 			audioDirector.ignitionAudio.Play();
 			Application.LoadLevel(4);
 		}
 
-		logoHeight += (options.width*paddlingSize)+paddingScaleX;
-		if(GUI.Button(new Rect(logoHeight, top, credits.width*(paddlingSize+B4), credits.height*(paddlingSize+B4)), credits)){
-			B4 = 0.1f;
+		buttonLeft += (options.width*buttonScale)+paddingScaleX;
+		if(GUI.Button(new Rect(buttonLeft, top, credits.width*(buttonScale+creditsGrow), credits.height*(buttonScale+creditsGrow)), credits)){
+			creditsGrow = 0.1f;
 			Invoke("DisableAllButtons",1);
 			audioDirector.ignitionAudio.Play();
 			Application.LoadLevel(2);
@@ -89,10 +89,10 @@ public class HUDTitleScreen : MonoBehaviour {
 	}
 
 	private void DisableAllButtons(){
-		B1 = 0;
-		B2 = 0;
-		B3 = 0;
-		B4 = 0;
+		startgameGrow = 0;
+		tutorialGrow = 0;
+		optionsGrow = 0;
+		creditsGrow = 0;
 
 
 	}
