@@ -72,8 +72,8 @@ public class AudioDirectorScript : MonoBehaviour {
 			return null;
 		}
 		
-		AudioDirectorScript playerController = (AudioDirectorScript)gameobject.GetComponent("AudioDirectorScript");
-		return playerController;
+		AudioDirectorScript audioDirector = (AudioDirectorScript)gameobject.GetComponent("AudioDirectorScript");
+		return audioDirector;
 	}
 
 	public void DisableAudio() {

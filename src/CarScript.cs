@@ -171,11 +171,11 @@ public class CarScript : MonoBehaviour {
 		// below.
 		float volume = 1f - (distance * 0.005f);
 		explosionAudio.volume = volume;
-		GameObject temp=GameObject.FindGameObjectWithTag("AudioHandler");
-		AudioScript carAudio =(AudioScript)temp.GetComponent("AudioScript");
-		carAudio.PlayExplosion();
-		carAudio = null;
-		temp = null;
+		GameObject audioHandler=GameObject.FindGameObjectWithTag("AudioHandler");
+		AudioScript audioScript =(AudioScript)audioHandler.GetComponent("AudioScript");
+		audioScript.PlayExplosion();
+		audioScript = null;
+		audioHandler = null;
 		explosionAudio.Play();
 		Vector3 point = contact.point;
 		Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);

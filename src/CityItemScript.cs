@@ -12,8 +12,8 @@ public class CityItemScript : MonoBehaviour {
 	}
 
 	private void Start() {
-		GameObject temp = GameObject.FindGameObjectWithTag("Player");
-		player = temp.transform;
+		GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
+		player = playerObject.transform;
 	}
 
 	private void Update () {

@@ -49,8 +49,8 @@ public class PlayerController : MonoBehaviour {
 	private Rigidbody SelfRigidbody;
 
 	// near variables
-	private Vector2 v1;
-	private Vector2 v2;
+	private Vector2 selfXZ;
+	private Vector2 carXZ;
 
 	// move variables
 	private Vector3 leftForceVector;
@@ -81,8 +81,8 @@ public class PlayerController : MonoBehaviour {
 		missileAudio = null;
 		skidAudio = null;
 		
-		v1 = Vector2.zero;
-		v2 = Vector2.zero;
+		selfXZ = Vector2.zero;
+		carXZ = Vector2.zero;
 		
 		leftForceVector = Vector3.zero;
 		rightForceVector = Vector3.zero;
@@ -385,14 +385,14 @@ public class PlayerController : MonoBehaviour {
 		bool nearValue = false;
 		for (int i = 0; i < allCarsCount; i++){
 			GameObject current = allCars[i];
-			v1.x = transform.position.x;
-			v1.y = transform.position.z;
+			selfXZ.x = transform.position.x;
+			selfXZ.y = transform.position.z;
 			
-			v2.x = current.transform.position.x;
-			v2.y = current.transform.position.z;		
+			carXZ.x = current.transform.position.x;
+			carXZ.y = current.transform.position.z;		
 			
 			
-			float distance = Vector2.Distance(v1, v2);		
+			float distance = Vector2.Distance(selfXZ, carXZ);		
 			
 			// Cars closer than 2.4 units in the x/z plane set near, which pauses realignment and
 			// friction.
@@ -508,8 +508,7 @@ public class PlayerController : MonoBehaviour {
 	}
 	
 	public void CheckFriction(){
-		float absVelocity = SelfRigidbody.velocity.x;
-		absVelocity = Mathf.Abs(absVelocity);
+		float absVelocity = Mathf.Abs(SelfRigidbody.velocity.x);
 			
 		skidAudio.volume = absVelocity/100.0f;
 		// Sideways speed at or below friction counts as stopped.

@@ -35,9 +35,9 @@ public class RocketScript : MonoBehaviour {
 	}
 		
 	void FixedUpdate(){
-		Vector3 tempPos = SelfRigidbody.velocity;
-		tempPos.z = speed;
-		SelfRigidbody.velocity = tempPos;
+		Vector3 newVelocity = SelfRigidbody.velocity;
+		newVelocity.z = speed;
+		SelfRigidbody.velocity = newVelocity;
 		// Rockets more than 1000 units from the player are put away.
 		float distance = Vector3.Distance(player.position, SelfTransform.position);
         if (distance > 1000){
