@@ -81,8 +81,7 @@ public class MainSpawn : MonoBehaviour {
 			if(obj.transform.position.z<player.transform.position.z){
 				var car = (CarScript)obj.GetComponent("CarScript");
 				car.crashed = false;
-				var ridbody = obj.rigidbody;
-				ridbody.constraints = RigidbodyConstraints.None;
+				obj.rigidbody.constraints = RigidbodyConstraints.None;
 				var v = obj.transform.position;
 				v.x = RandPos().x;
 				v.y = road.position.y;
