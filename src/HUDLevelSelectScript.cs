@@ -15,9 +15,9 @@ public class HUDLevelSelectScript : MonoBehaviour {
 	private string levelTwoStr;
 	private string levelThreeStr;
 	private string levelFourStr;
-	private bool levelTwoBool;
-	private bool levelThreeBool;
-	private bool levelFourBool;
+	private bool levelTwoUnlocked;
+	private bool levelThreeUnlocked;
+	private bool levelFourUnlocked;
 	private Color normal;
 
 
@@ -51,13 +51,13 @@ public class HUDLevelSelectScript : MonoBehaviour {
 		int level_02 = PlayerPrefs.GetInt ("level02");
 		int level_03 = PlayerPrefs.GetInt ("level03");
 		if(level_01!=0){
-			levelTwoBool = true;
+			levelTwoUnlocked = true;
 		}
 		if(level_02!=0){
-			levelThreeBool = true;
+			levelThreeUnlocked = true;
 		}
 		if(level_03!=0){
-			levelFourBool = true;
+			levelFourUnlocked = true;
 		}
 	}
 
@@ -104,14 +104,14 @@ public class HUDLevelSelectScript : MonoBehaviour {
 
 
 
-		if(!levelTwoBool){
+		if(!levelTwoUnlocked){
 			// GUI.color is never restored, so once one level is locked, every later button is also
 			// drawn at half alpha.
 			GUI.color = new Color(1, 1, 1, 0.5f);
 		}
 		if(GUI.Button(new Rect(Screen.width-left-sizeButton*2, top, sizeButton, sizeButton), levelTwo)){
 			// A locked button still takes clicks; this return only stops the load.
-			if(!levelTwoBool){return;}
+			if(!levelTwoUnlocked){return;}
 			audio.ignitionAudio.Play();
 			PlayerPrefs.SetInt("currentLevel", 7);
 			Application.LoadLevel(6);
@@ -127,11 +127,11 @@ public class HUDLevelSelectScript : MonoBehaviour {
 		// The second row sits one button height plus a quarter of the margin below the first.
 		top = top+sizeButton + left/4;
 
-		if(!levelThreeBool){
+		if(!levelThreeUnlocked){
 			GUI.color = new Color(1, 1, 1, 0.5f);
 		}
 		if(GUI.Button(new Rect(left, top, sizeButton, sizeButton), levelThree)){
-			if(!levelThreeBool){return;}
+			if(!levelThreeUnlocked){return;}
 			audio.ignitionAudio.Play();
 			PlayerPrefs.SetInt("currentLevel", 8);
 			Application.LoadLevel(6);
@@ -144,11 +144,11 @@ public class HUDLevelSelectScript : MonoBehaviour {
 
 
 
-		if(!levelFourBool){
+		if(!levelFourUnlocked){
 			GUI.color = new Color(1, 1, 1, 0.5f);
 		}
 		if(GUI.Button(new Rect(Screen.width-left-sizeButton*2, top, sizeButton, sizeButton), levelFour)){
-			if(!levelFourBool){return;}
+			if(!levelFourUnlocked){return;}
 			audio.ignitionAudio.Play();
 			PlayerPrefs.SetInt("currentLevel", 9);
 			Application.LoadLevel(6);

@@ -49,12 +49,12 @@ public class MainSpawn : MonoBehaviour {
 		// otherwise a car spawns.
 		var r = Random.Range(0, 10);
 		if(r==0){
-			var arrowMissile = Random.Range(0, 10);
-			if(arrowMissile>6){
+			var pickupRoll = Random.Range(0, 10);
+			if(pickupRoll>6){
 				SpawnStar();
 			}else{
-				var getType = Random.Range(0, 2);
-				if(getType==0){
+				var missileOrArrow = Random.Range(0, 2);
+				if(missileOrArrow==0){
 					SpawnMissile();
 				}else{
 					SpawnArrow ();
